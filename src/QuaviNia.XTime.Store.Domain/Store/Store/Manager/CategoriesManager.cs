@@ -1,0 +1,23 @@
+using System;
+using System.Threading.Tasks;
+using QuaviNia.XTime.CMS.Store;
+using QuaviNia.XTime.Module;
+using QuaviNia.XTime.Module.Store;
+using QuaviNia.XTime.Store.Store;
+using Volo.Abp.Domain.Services;
+
+namespace QuaviNia.XTime.Store.Store.Manager;
+public class CategoriesManager : DomainService
+{
+    private readonly ICategoriesRepository _categoriesRepository;
+    public CategoriesManager(ICategoriesRepository categoriesRepository)
+    {
+        _categoriesRepository = categoriesRepository;
+    }
+    public async Task<Categories> CreateAsync(Guid? tenantId, Guid storeId, Guid categoryId, int contentQuantity)
+    {
+        var categoeies = new Categories(tenantId, storeId, categoryId, contentQuantity);
+        return categoeies;
+
+    }
+}

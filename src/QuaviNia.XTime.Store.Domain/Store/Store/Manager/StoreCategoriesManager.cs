@@ -1,0 +1,23 @@
+using System;
+using System.Threading.Tasks;
+using QuaviNia.XTime.CMS.Store;
+using QuaviNia.XTime.Module;
+using QuaviNia.XTime.Module.Store;
+using QuaviNia.XTime.Store.Store;
+using Volo.Abp.Domain.Services;
+
+namespace QuaviNia.XTime.Store.Store.Manager;
+public class StoreCategoriesManager : DomainService
+{
+    private readonly ICategoriesRepository _categoriesRepository;
+    public StoreCategoriesManager(ICategoriesRepository categoriesRepository)
+    {
+        _categoriesRepository = categoriesRepository;
+    }
+    public async Task<StoreCategories> CreateAsync(Guid? tenantId, Guid storeId, Guid categoryId)
+    {
+        var categoeies = new StoreCategories(tenantId, storeId, categoryId);
+        return categoeies;
+
+    }
+}
