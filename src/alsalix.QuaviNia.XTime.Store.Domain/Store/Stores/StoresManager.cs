@@ -1,6 +1,5 @@
 using QuaviNia.XTime.Site.Exceptions;
 using QuaviNia.XTime.Site.Site;
-using QuaviNia.XTime.Site.Site.Manager;
 using QuaviNia.XTime.Site.Common;
 using System;
 using System.ComponentModel.DataAnnotations;

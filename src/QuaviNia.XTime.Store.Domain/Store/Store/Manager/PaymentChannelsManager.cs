@@ -16,7 +16,7 @@ public class PaymentChannelsManager : DomainService
     public async Task<PaymentChannels> CreateAsync(Guid storeId, Guid applicationClientId, Guid paymentDitchId,
         string name, string code, string logo, string synopsis, string config)
     {
-        var item = new PaymentChannels(GuidGenerator.Create(), storeId, applicationClientId, paymentDitchId, name, code, logo, synopsis, config);
+        var item = new PaymentChannels(GuidGenerator.Create(), storeId, applicationClientId, paymentDitchId, name, code, logo, synopsis, config, false, 0, Status.Enable);
 
         return await _storePaymentChannelsRepository.InsertAsync(item).ConfigureAwait(false); 
     }

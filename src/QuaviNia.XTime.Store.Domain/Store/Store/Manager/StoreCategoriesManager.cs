@@ -1,8 +1,6 @@
 using System;
 using System.Threading.Tasks;
-using QuaviNia.XTime.CMS.Store;
 using QuaviNia.XTime.Module;
-using QuaviNia.XTime.Module.Store;
 using QuaviNia.XTime.Store.Store;
 using Volo.Abp.Domain.Services;
 

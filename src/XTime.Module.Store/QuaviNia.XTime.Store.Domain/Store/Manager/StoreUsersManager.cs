@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Volo.Abp.Domain.Services;
 using QuaviNia.XTime.Store.Enum.Store;
-using QuaviNia.XTime.Store.Store.Entities;
 using QuaviNia.XTime.Site.Exceptions;
 using QuaviNia.XTime.Store.Exceptions;
 
