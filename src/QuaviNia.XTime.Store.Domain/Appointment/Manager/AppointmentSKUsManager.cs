@@ -65,7 +65,7 @@ namespace QuaviNia.XTime.Store.Appointment.Manager
                 isHot,
                 sort,
                 status,
-                isDefault,
+                false,
                 seoTitle,
                 seoDescription,
                 seoKeywords,
@@ -73,8 +73,8 @@ namespace QuaviNia.XTime.Store.Appointment.Manager
                 isStoreHot,
                 storeSort
                 );
-            await SetIsDefaultAsync(sku, isDefault).ConfigureAwait(false);
             await SetStoreId(sku, storeId).ConfigureAwait(false);
+            await SetIsDefaultAsync(sku, isDefault).ConfigureAwait(false);
             return sku;
 
 

@@ -16,7 +16,7 @@ namespace QuaviNia.XTime.Store
     /// <summary>
     /// 门店模块数据种子服务
     /// </summary>
-    public class ModulesDataSeedContributor : IDataSeedContributor, ITransientDependency
+    public class ModulesDataSeedContributor : IDataSeedContributor
     {
         private readonly ModulesManager _modulesManager;
         private readonly DataFilter _dataFilter;
