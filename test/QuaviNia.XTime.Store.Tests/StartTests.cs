@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Text.Json;
 using System.Threading.Tasks;
 using QuaviNia.XTime.Module.Dtos;
@@ -7,6 +9,8 @@ using QuaviNia.XTime.Site.Exceptions;
 using QuaviNia.XTime.Store.Appointment.Manager;
 using QuaviNia.XTime.Store.Store.Manager;
 using Volo.Abp.Data;
+using Volo.Abp.Features;
+using Volo.Abp.Validation.StringValues;
 using Xunit;
 
 namespace QuaviNia.XTime.Store.Tests
@@ -36,6 +40,28 @@ namespace QuaviNia.XTime.Store.Tests
             ModuleConfigNavigationsDto storeNav = Assert.Single(client.Navigations);
             Assert.Equal("门店管理", storeNav.Title);
             Assert.Equal("门店列表", Assert.Single(storeNav.ChildNavigations).Title);
+        }
+
+        [Fact]
+        public void Store_feature_is_a_toggle_on_by_default_in_the_module_group()
+        {
+            FeatureGroupDefinition group = Assert.Single(Get<FeatureDefinitionManager>().Groups);
+            Assert.Equal("Module", group.Name);
+            FeatureDefinition feature = Assert.Single(group.Features);
+            Assert.Equal(("XTime.Store", "true"), (feature.Name, feature.DefaultValue));
+            Assert.IsType<ToggleStringValueType>(feature.ValueType);
+        }
+
+        [Fact]
+        public void Store_feature_joins_a_module_group_that_already_exists()
+        {
+            var context = new FeatureDefinitionManager(Array.Empty<FeatureDefinitionProvider>());
+            FeatureGroupDefinition group = context.AddGroup("Module");
+
+            Get<IEnumerable<FeatureDefinitionProvider>>().Single().Define(context);
+
+            Assert.Same(group, Assert.Single(context.Groups));
+            Assert.Equal("XTime.Store", Assert.Single(group.Features).Name);
         }
     }
 }
