@@ -64,7 +64,7 @@ namespace Volo.Abp.Domain.Repositories
             foreach (TEntity entity in entities) await UpdateAsync(entity).ConfigureAwait(false);
         }
 
-        public Task<List<TEntity>> GetListAsync(Expression<Func<TEntity, bool>> predicate) => Task.FromResult(Query(predicate).ToList());
+        public Task<List<TEntity>> GetListAsync(Expression<Func<TEntity, bool>> predicate) => Task.FromResult(Query(predicate));
 
         public Task<TEntity> FindAsync(Expression<Func<TEntity, bool>> predicate) => Task.FromResult(Query(predicate).FirstOrDefault());
 
