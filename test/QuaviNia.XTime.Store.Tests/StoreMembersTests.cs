@@ -24,6 +24,7 @@ namespace QuaviNia.XTime.Store.Tests
             Stores store = await CreateStoreAsync((await AddChannelAsync()).Id);
             var users = Get<StoreUsersManager>();
             Guid userId = Guid.NewGuid(), personageId = Guid.NewGuid();
+            Users elsewhere = await AddStaffAsync(userId, (await CreateStoreAsync(store.ChannelId, code: "S002")).Id, "E001");
 
             Users staff = await AddStaffAsync(userId, store.Id, "E001");
             await users.UpdateAsync(userId, store.Id, "李四四", "E002", "13800000000", StoreUserStauts.Normal, personageId);
@@ -34,6 +35,7 @@ namespace QuaviNia.XTime.Store.Tests
             Assert.Equal((store.Id, store.ChannelId), (saved.StoreId, saved.ChannelId));
             Assert.Equal(("李四四", "E002", "13800000000", StoreUserStauts.Disable, personageId),
                 (saved.StaffName, saved.StaffNo, saved.StaffPhone, saved.Status, saved.PersonageId));
+            Assert.Equal(("李四", "E001", StoreUserStauts.Normal), (elsewhere.StaffName, elsewhere.StaffNo, elsewhere.Status));
         }
 
         [Fact]
