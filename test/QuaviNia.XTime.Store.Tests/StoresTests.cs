@@ -19,9 +19,9 @@ namespace QuaviNia.XTime.Store.Tests
             await regions.InsertAsync(new Regions(330106, 3301, "西湖区", "310013"));
         }
 
-        private Task<Stores> EditAsync(Stores store, string code)
+        private Task<Stores> EditAsync(Stores store, string code, int provinceId = 0, int cityId = 0)
         {
-            return Get<StoresManager>().UpdateAsync(store, code, "新名字", "新称号", "logo.png", "thumb.png", "image.png", "0571-1", "a@b.c", 0, 0, 0,
+            return Get<StoresManager>().UpdateAsync(store, code, "新名字", "新称号", "logo.png", "thumb.png", "image.png", "0571-1", "a@b.c", provinceId, cityId, 0,
                 "120.1", "30.2", "新简介", StoreStatus.Disable, "{\"mon\":\"9-18\"}", "新地址", PrincipalType.Personal, PrincipalCertStatus.Certifying,
                 "主体", "139", "证书", "标题", "描述", "关键词", null, "优势", false, false, 3m, 0, 0, 0, 0m, 0m, 5, 2);
         }
@@ -43,16 +43,17 @@ namespace QuaviNia.XTime.Store.Tests
         }
 
         [Theory]
-        [InlineData(0, 3301, 3301, "浙江省杭州市文三路1号")]
-        [InlineData(33, 0, 0, "浙江省文三路1号")]
-        public async Task Region_is_filled_from_a_city_or_a_province_alone(int provinceId, int cityId, int expectedCityId, string addressDetail)
+        [InlineData(0, 3301, 3301, "浙江省杭州市新地址")]
+        [InlineData(33, 0, 0, "浙江省新地址")]
+        public async Task Region_is_filled_from_a_city_or_a_province_alone_dropping_the_old_county(int provinceId, int cityId, int expectedCityId, string addressDetail)
         {
             var channel = await AddChannelAsync();
             await AddRegionsAsync();
+            Stores store = await CreateStoreAsync(channel.Id, countyId: 330106);
 
-            Stores store = await CreateStoreAsync(channel.Id, provinceId: provinceId, cityId: cityId);
+            await EditAsync(store, "S001", provinceId, cityId);
 
-            Assert.Equal((33, expectedCityId, 0), (store.ProvinceId, store.CityId, store.CountyId));
+            Assert.Equal((33, expectedCityId, 0, null, null), (store.ProvinceId, store.CityId, store.CountyId, store.County, store.PostalCode));
             Assert.Equal(addressDetail, store.AddressDetail);
         }
 

@@ -235,6 +235,9 @@ public class StoresManager : DomainService
             store.City = city.Name;
             store.ProvinceId = province.Id;
             store.Province = province.Name;
+            store.CountyId = 0;
+            store.County = null;
+            store.PostalCode = null;
         }
         else if (provinceId > 0)
         {
@@ -242,6 +245,11 @@ public class StoresManager : DomainService
             if (province == null) { throw new DataNotExistsErrorException(nameof(province)); }
             store.ProvinceId = province.Id;
             store.Province = province.Name;
+            store.CityId = 0;
+            store.City = null;
+            store.CountyId = 0;
+            store.County = null;
+            store.PostalCode = null;
         }
         store.Address = address;
         store.AddressDetail = store.Province + store.City + store.County + store.Address;
