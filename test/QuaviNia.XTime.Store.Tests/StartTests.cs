@@ -23,7 +23,7 @@ namespace QuaviNia.XTime.Store.Tests
             var channel = await AddChannelAsync();
             var saved = await CreateStoreAsync(channel.Id, code: "HZ01");
 
-            Assert.Same(saved, await Get<StoresManager>().GetByCode("HZ01"));
+            Assert.Same(saved, await Get<StoresManager>().GetByCode("HZ01", channel.SiteId));
             var bookings = Get<AppointmentOrdersManager>();
             await Assert.ThrowsAsync<DataNotExistsErrorException>(() => bookings.CreateAsync(Guid.NewGuid(), Guid.NewGuid(), "张三", DateTime.Now, DateTime.Now, "", "", ""));
         }

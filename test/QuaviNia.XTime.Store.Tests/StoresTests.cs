@@ -110,11 +110,12 @@ namespace QuaviNia.XTime.Store.Tests
         [Fact]
         public async Task Find_store_by_code()
         {
+            await CreateStoreAsync((await AddChannelAsync()).Id, code: "S009");
             var channel = await AddChannelAsync();
             Stores store = await CreateStoreAsync(channel.Id, code: "S009");
 
-            Assert.Same(store, await Get<StoresManager>().GetByCode("S009"));
-            Assert.Null(await Get<StoresManager>().GetByCode("S404"));
+            Assert.Same(store, await Get<StoresManager>().GetByCode("S009", channel.SiteId));
+            Assert.Null(await Get<StoresManager>().GetByCode("S404", channel.SiteId));
         }
 
         [Fact]

@@ -255,10 +255,10 @@ public class StoresManager : DomainService
         store.AddressDetail = store.Province + store.City + store.County + store.Address;
     }
 
-    public async Task<Stores> GetByCode(string code)
+    public async Task<Stores> GetByCode(string code, Guid siteId)
     {
         var store = await this._storesRepository
-            .FindAsync(x => x.Code == code).ConfigureAwait(false);
+            .FindAsync(x => x.Code == code && x.SiteId == siteId).ConfigureAwait(false);
         return store;
     }
 
