@@ -429,12 +429,12 @@ public class Stores : FullAuditedAggregateRoot<Guid>, IMultiTenant
         VirtualFavoriteCount = virtualFavoriteCount;
         return this;
     }
-    public Stores SetMinPrice([Range(0d, 7.922816251426434e+28)] decimal minPrice)
+    public Stores SetMinPrice([Range(0d, (double)decimal.MaxValue)] decimal minPrice)
     {
         MinPrice = minPrice;
         return this;
     }
-    public Stores SetMaxPrice([Range(0d, 7.922816251426434e+28)] decimal maxPrice)
+    public Stores SetMaxPrice([Range(0d, (double)decimal.MaxValue)] decimal maxPrice)
     {
         MaxPrice = maxPrice;
         return this;
