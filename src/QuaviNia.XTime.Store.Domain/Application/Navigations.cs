@@ -267,8 +267,7 @@ namespace QuaviNia.XTime.Store.Application
         /// <exception cref="ArgumentException"></exception>
         public Navigations SetTargetType(TargetType targetType)
         {
-            bool b = System.Enum.IsDefined(typeof(TargetType), targetType);
-            if (!b) throw new ArgumentException("{0}参数错误", nameof(targetType));
+            if (!System.Enum.IsDefined(typeof(TargetType), targetType)) throw new ArgumentException("{0}参数错误", nameof(targetType));
             TargetType = targetType;
             return this;
         }

@@ -197,8 +197,7 @@ namespace QuaviNia.XTime.Store.Appointment
 
         private AppointmentSKUs SetStatus(SKUStatus status)
         {
-            bool b = System.Enum.IsDefined(typeof(SKUStatus), status);
-            if (!b)
+            if (!System.Enum.IsDefined(typeof(SKUStatus), status))
             {
                 throw new ParameterTypeErrorException(nameof(status));
             }

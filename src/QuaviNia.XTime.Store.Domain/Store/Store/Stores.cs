@@ -314,8 +314,7 @@ public class Stores : FullAuditedAggregateRoot<Guid>, IMultiTenant
     }
     public Stores SetStatus(StoreStatus status)
     {
-        var state = System.Enum.IsDefined(typeof(StoreStatus), status);
-        if (!state)
+        if (!System.Enum.IsDefined(typeof(StoreStatus), status))
         {
             throw new ArgumentException("{0}参数错误", nameof(status));
         }
@@ -333,8 +332,7 @@ public class Stores : FullAuditedAggregateRoot<Guid>, IMultiTenant
     }
     public Stores SetPrincipalType(PrincipalType principalType)
     {
-        var status = System.Enum.IsDefined(typeof(PrincipalType), principalType);
-        if (!status)
+        if (!System.Enum.IsDefined(typeof(PrincipalType), principalType))
         {
             throw new ArgumentException("{0}参数错误", nameof(principalType));
         }
@@ -343,8 +341,7 @@ public class Stores : FullAuditedAggregateRoot<Guid>, IMultiTenant
     }
     public Stores SetPrincipalCertStatus(PrincipalCertStatus principalCertStatus)
     {
-        var status = System.Enum.IsDefined(typeof(PrincipalCertStatus), principalCertStatus);
-        if (!status)
+        if (!System.Enum.IsDefined(typeof(PrincipalCertStatus), principalCertStatus))
         {
             throw new ArgumentException("{0}参数错误", nameof(principalCertStatus));
         }

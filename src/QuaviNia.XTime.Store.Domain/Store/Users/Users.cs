@@ -100,8 +100,7 @@ public class Users : Entity, IMultiTenant ,ISoftDelete
     /// </summary>
     public Users SetStatus(StoreUserStauts status)
     {
-        var state = System.Enum.IsDefined(typeof(StoreUserStauts), status);
-        if (!state)
+        if (!System.Enum.IsDefined(typeof(StoreUserStauts), status))
         {
             throw new ArgumentException("{0}参数错误", nameof(status));
         }

@@ -177,8 +177,7 @@ namespace QuaviNia.XTime.Store.Appointment
 
         private AppointmentOrders SetStatus(OrderStatus status)
         {
-            bool isDefined = System.Enum.IsDefined(typeof(OrderStatus), status);
-            if (!isDefined)
+            if (!System.Enum.IsDefined(typeof(OrderStatus), status))
             {
                 throw new ParameterTypeErrorException("status");
             }
