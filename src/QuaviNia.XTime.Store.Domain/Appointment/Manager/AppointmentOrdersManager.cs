@@ -74,8 +74,7 @@ namespace QuaviNia.XTime.Store.Appointment.Manager
         private async Task SetNoAsync([NotNull] AppointmentOrders appointmentOrders)
         {
             Check.NotNull(appointmentOrders, nameof(appointmentOrders));
-            string orderNo = IdWorkHelper.CreateBusinessNo(IdWorkHelper.Create().NextId().ToString());
-            appointmentOrders.No = orderNo;
+            appointmentOrders.No = IdWorkHelper.CreateBusinessNo(IdWorkHelper.Create().NextId().ToString());
         }
 
         private async Task SetSKUIdAsync([NotNull] AppointmentOrders appointmentOrders, Guid skuId)

@@ -19,13 +19,11 @@ namespace QuaviNia.XTime.Store.Appointment.Manager
             Guid sKUId,
             Guid attributeId)
         {
-            AppointmentSKUAttributes model = new AppointmentSKUAttributes(
+            return new AppointmentSKUAttributes(
                 tenantId,
                 storeId,
                 sKUId,
                 attributeId);
-
-            return model;
         }
     }
 }

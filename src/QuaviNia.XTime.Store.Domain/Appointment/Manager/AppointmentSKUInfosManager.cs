@@ -21,15 +21,13 @@ namespace QuaviNia.XTime.Store.Appointment.Manager
             Guid sKUId,
             string description)
         {
-            AppointmentSKUInfos info = new AppointmentSKUInfos(
+            return new AppointmentSKUInfos(
                 tenantId,
                 siteId,
                 channelId,
                 storeId,
                 sKUId,
                 description);
-
-            return info;
         }
     }
 }

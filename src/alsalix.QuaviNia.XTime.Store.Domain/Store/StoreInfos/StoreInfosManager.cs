@@ -27,7 +27,7 @@ public class StoreInfosManager
         string description9,
         string description10)
     {
-        var storeInfos = new StoreInfos
+        return new StoreInfos
             (tenantId, storeId,
             description,
             description1,
@@ -39,7 +39,6 @@ public class StoreInfosManager
             description7,
             description8,
             description9, description10);
-        return storeInfos;
     }
     public async Task<StoreInfos> UpdateAsync(
         [NotNull] StoreInfos storeInfo,

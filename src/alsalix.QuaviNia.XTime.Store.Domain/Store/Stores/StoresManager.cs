@@ -257,9 +257,8 @@ public class StoresManager : DomainService
 
     public async Task<Stores> GetByCode(string code, Guid siteId)
     {
-        var store = await this._storesRepository
+        return await this._storesRepository
             .FindAsync(x => x.Code == code && x.SiteId == siteId).ConfigureAwait(false);
-        return store;
     }
 
     public virtual async Task<Stores> UpdateViewCountAsync(

@@ -14,8 +14,7 @@ public class CategoriesManager : DomainService
     }
     public async Task<Categories> CreateAsync(Guid? tenantId, Guid storeId, Guid categoryId, int contentQuantity)
     {
-        var categoeies = new Categories(tenantId, storeId, categoryId, contentQuantity);
-        return categoeies;
+        return new Categories(tenantId, storeId, categoryId, contentQuantity);
 
     }
 }

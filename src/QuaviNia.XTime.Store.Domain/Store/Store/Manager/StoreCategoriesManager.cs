@@ -14,8 +14,7 @@ public class StoreCategoriesManager : DomainService
     }
     public async Task<StoreCategories> CreateAsync(Guid? tenantId, Guid storeId, Guid categoryId)
     {
-        var categoeies = new StoreCategories(tenantId, storeId, categoryId);
-        return categoeies;
+        return new StoreCategories(tenantId, storeId, categoryId);
 
     }
 }

@@ -34,9 +34,7 @@ namespace QuaviNia.XTime.Store.Store.Manager
         public Task<BfMerchantRegister> CreateNoSaveAsync(Guid id, string orgNo, string merchantNo, string terminalNo, string loginNo, string email, string mobile, string merchantName, string contractNo, string corporateName, string corporateIdCard, string regNo, string applyNo,bool isOpenAccount,bool isUpload,bool payResult,bool authResult)
         {
 
-            var bfMerchantRegister = new BfMerchantRegister(id,orgNo,merchantNo,terminalNo,loginNo,email,mobile,merchantName,contractNo,corporateName,corporateIdCard,regNo,applyNo,isOpenAccount,isUpload,payResult, authResult);
-            
-            return Task.FromResult(bfMerchantRegister);
+            return Task.FromResult(new BfMerchantRegister(id,orgNo,merchantNo,terminalNo,loginNo,email,mobile,merchantName,contractNo,corporateName,corporateIdCard,regNo,applyNo,isOpenAccount,isUpload,payResult, authResult));
         }
 
 

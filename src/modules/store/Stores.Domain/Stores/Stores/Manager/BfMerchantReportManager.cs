@@ -24,8 +24,7 @@ namespace QuaviNia.XTime.Store.Store.Manager
         public Task<BfMerchantReport> CreateNoSaveAsync(string orgNo, string merchantNo, string terminalNo, string loginNo, string simId, string uniqueId, string authType, string authContent)
         {
 
-            var bfMerchantReport = new BfMerchantReport(GuidGenerator.Create(), orgNo, merchantNo, terminalNo, loginNo, simId, uniqueId, authType, authContent);
-            return Task.FromResult(bfMerchantReport);
+            return Task.FromResult(new BfMerchantReport(GuidGenerator.Create(), orgNo, merchantNo, terminalNo, loginNo, simId, uniqueId, authType, authContent));
         }
         /// <summary>
         /// 更新认证信息
