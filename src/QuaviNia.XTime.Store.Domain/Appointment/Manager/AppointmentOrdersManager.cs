@@ -95,8 +95,8 @@ namespace QuaviNia.XTime.Store.Appointment.Manager
 
             List<string> codes = sku.Code.Split('_').ToList();
             List<AppointmentAttributes> attributes = await _appointmentAttributesRepository.GetListAsync(x => x.ChannelId == sku.ChannelId && codes.Contains(x.Code)).ConfigureAwait(false);
-            List<Guid> arttributCategories = attributes.Select(x => x.CategoryId).ToList();
-            List<AppointmentCategories> categories = await _appointmentCategoriesRepository.GetListAsync(x => x.ChannelId == sku.ChannelId && arttributCategories.Contains(x.Id)).ConfigureAwait(false);
+            List<Guid> attributeCategoryIds = attributes.Select(x => x.CategoryId).ToList();
+            List<AppointmentCategories> categories = await _appointmentCategoriesRepository.GetListAsync(x => x.ChannelId == sku.ChannelId && attributeCategoryIds.Contains(x.Id)).ConfigureAwait(false);
             AppointmentOrderSKUAttributesConfig attributesConfig = new AppointmentOrderSKUAttributesConfig();
             attributesConfig.Categories = new List<AppointmentSKUsListDtoCategory>();
             categories.ForEach(x =>
@@ -107,8 +107,8 @@ namespace QuaviNia.XTime.Store.Appointment.Manager
                     Name = x.Name
                 };
                 category.Attributes = new List<AppointmentSKUsListDtoAttribute>();
-                List<AppointmentAttributes> asgindAttributes = attributes.Where(@as => @as.CategoryId == category.Id).ToList();
-                foreach (AppointmentAttributes attribute in asgindAttributes)
+                List<AppointmentAttributes> assignedAttributes = attributes.Where(a => a.CategoryId == category.Id).ToList();
+                foreach (AppointmentAttributes attribute in assignedAttributes)
                 {
                     category.Attributes.Add(new AppointmentSKUsListDtoAttribute
                     {

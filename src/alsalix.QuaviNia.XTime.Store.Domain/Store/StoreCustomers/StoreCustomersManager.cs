@@ -81,8 +81,8 @@ public class StoreCustomersManager
                 .FirstOrDefault();
             if (store == null) { throw new DataNotExistsErrorException(nameof(store)); }
 
-            var storCustomersCheck = await this._storeCustomersRepository.FirstOrDefaultAsync(x => x.UserId == userId && x.StoreId == storeId).ConfigureAwait(false);
-            if (storCustomersCheck != null) { throw new DataAlreadyExistsErrorException(nameof(storeCustomers)); }
+            var storeCustomersCheck = await this._storeCustomersRepository.FirstOrDefaultAsync(x => x.UserId == userId && x.StoreId == storeId).ConfigureAwait(false);
+            if (storeCustomersCheck != null) { throw new DataAlreadyExistsErrorException(nameof(storeCustomers)); }
             storeCustomers.StoreId = store.Id;
         }
         storeCustomers.UserId = userId;
