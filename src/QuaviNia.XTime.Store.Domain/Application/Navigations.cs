@@ -48,14 +48,14 @@ namespace QuaviNia.XTime.Store.Application
         public string ICO { get; private set; }
 
         /// <summary>
-        /// 连接地址，当TargetType为Organization时，为一个组织编码,5.4.4
+        /// 连接地址，当TargetType为Organization时，为一个组织编码
         /// </summary>
         [Required(ErrorMessage = "{0}不能为空。")]
         [MaxLength(500, ErrorMessage = "{0}长度不能超过{1}。")]
         public string Url { get; private set; }
 
         /// <summary>
-        /// 附加参数 5.4.3
+        /// 附加参数
         /// </summary>
         public string Parameter { get; private set; }
 
@@ -71,13 +71,13 @@ namespace QuaviNia.XTime.Store.Application
         public string PageFilePath { get; private set; }
 
         /// <summary>
-        /// 层级 5.4.4
+        /// 层级
         /// </summary>
         [Range(1, 1000, ErrorMessage = "{0}范围需要在{1}和{2}之间。")]
         public int Layer { get; internal set; } = 1;
 
         /// <summary>
-        /// 5.4.4
+        /// 打开位置
         /// </summary>
         public TargetType TargetType { get; private set; }
 
