@@ -62,7 +62,7 @@ namespace QuaviNia.XTime.Store.Store.Manager
             StoreUserStauts status,
             System.Guid? personageId)
         {
-            Users storeUsers = (await _storeUsersRepository.GetListAsync(x => x.UserId == userId && x.StoreId == storeId).ConfigureAwait(false)).FirstOrDefault();
+            Users storeUsers = await GetAsync(userId, storeId).ConfigureAwait(false);
 
             if (storeUsers == null)
             {
@@ -89,7 +89,7 @@ namespace QuaviNia.XTime.Store.Store.Manager
         /// </summary>
         public async Task<Users> UpdateStatusAsync(System.Guid userId, System.Guid storeId, StoreUserStauts status)
         {
-            Users storeUsers = (await _storeUsersRepository.GetListAsync(x => x.UserId == userId && x.StoreId == storeId).ConfigureAwait(false)).FirstOrDefault();
+            Users storeUsers = await GetAsync(userId, storeId).ConfigureAwait(false);
 
             if (storeUsers == null)
             {
