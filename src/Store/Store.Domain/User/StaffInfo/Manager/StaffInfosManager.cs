@@ -110,10 +110,7 @@ namespace QuaviNia.XTime.Store.User.Manager
             if (userId != null)
             {
                 var storeUser = await _storeUsersRepository.FirstOrDefaultAsync(x => x.UserId == userId && x.StoreId == store.Id);
-                if (storeUser != null)
-                {
-                    staffInfos.UserId = storeUser.UserId;
-                }
+                staffInfos.UserId = storeUser?.UserId;
             }
             else
             {
