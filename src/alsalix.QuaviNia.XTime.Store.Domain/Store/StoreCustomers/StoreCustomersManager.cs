@@ -106,7 +106,7 @@ public class StoreCustomersManager
                 throw new DataAlreadyExistsErrorException(customerNo);
             }
         }
-        storeCustomers.CustomerNo = customerNo;
+        storeCustomers.CustomerNo = customerNo.Trim();
     }
 
     public async Task<Customers> GetAsync(Guid userId)

@@ -199,7 +199,7 @@ public class StoresManager : DomainService
                 throw new DataAlreadyExistsErrorException(code);
             }
         }
-        store.Code = code;
+        store.Code = code.Trim();
     }
 
     private async Task SetRegion(

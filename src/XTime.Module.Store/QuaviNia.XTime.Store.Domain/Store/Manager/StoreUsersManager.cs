@@ -164,7 +164,7 @@ namespace QuaviNia.XTime.Store.Store.Manager
                 }
             }
 
-            storeUsers.StaffNo = staffNo;
+            storeUsers.StaffNo = staffNo.Trim();
         }
 
 
