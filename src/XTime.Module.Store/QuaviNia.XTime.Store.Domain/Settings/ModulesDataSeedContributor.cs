@@ -32,7 +32,7 @@ namespace QuaviNia.XTime.Store.Settings
 
         public async Task SeedAsync(DataSeedContext context)
         {
-            _dataFilter.Disable<IMultiTenant>();
+            using var tenantFilter = _dataFilter.Disable<IMultiTenant>();
 
             var module = await _modulesRepository.GetListAsync(x => x.Code == "XTime.Store").ConfigureAwait(false);
 

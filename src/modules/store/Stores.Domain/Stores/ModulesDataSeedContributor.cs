@@ -44,7 +44,7 @@ namespace QuaviNia.XTime.Store
         /// <param name="context">上下文</param>
         public async Task SeedAsync(DataSeedContext context)
         {
-            _dataFilter.Disable<IMultiTenant>();
+            using var tenantFilter = _dataFilter.Disable<IMultiTenant>();
 
             //判断门店模块是否存在
             var module = await _modulesRepository.GetListAsync(x => x.Code == "XTime.Store").ConfigureAwait(false);
